@@ -112,5 +112,6 @@ public class FunctionScript : MonoBehaviour {
 	
 	private void BannerFunc()
 	{
+		ConsoliAds.Instance.ShowBanner(0);
 	}
 }

@@ -66,6 +66,7 @@ public class GameManager : Singleton<GameManager>
 	
 	public void LoadScene(int SceneNo)
 	{
+		MenuManager.Instance.LoadScene(SceneNo);
 	}
 
 }

@@ -49,6 +49,7 @@ public class MainMenuController : IMenuController
 	public void LoadLevel(int levelNumber)
 	{
 		DataCentre.CurrentLevel = levelNumber-1;
+		DataCentre.Save();
 		MenuManager.Instance.LoadScene("MyGameScene");
 	}
 

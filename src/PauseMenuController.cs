@@ -62,7 +62,7 @@ public class PauseMenuController : IMenuController
 
     private void ResumeWait()
 	{
-        
+        SwitchPreviousMenu();
 	}
 
 }
