@@ -26,8 +26,11 @@ public class FreeTimeController : IMenuController
 	
      void OnDisable()
 	{
-		
-
+		ConsoliAds.onInterstitialAdShownEvent -= onInterstitialAdShown;
+		ConsoliAds.onVideoAdShownEvent -= onVideoAdShown;
+		ConsoliAds.onRewardedVideoAdShownEvent -= onRewardedVideoAdShown;
+		ConsoliAds.onPopupAdShownEvent -= onPopupAdShown;
+		ConsoliAds.onRewardedVideoAdCompletedEvent -= onRewardedVideoCompleted;
 	}
 
 

@@ -72,6 +72,14 @@ public class HuntTests
 		Get<GameMaster>("GameMaster").currentGameTime = 0.5f;
 		Frames(60);
 		Assert.Equal(2, Regex.Matches(Log.ToString(), "Time Video Panel").Count);
+		// A video reaches the open offer alone, not one closed before or left in an earlier scene.
+		Get<FreeTimeController>("FreeTime").WatchVideo();
+		Get<PauseMenuController>("PauseMenu").Restart();
+		Frames(3);
+		Get<GameMaster>("GameMaster").currentGameTime = 0.5f;
+		Frames(60);
+		Get<FreeTimeController>("FreeTime").WatchVideo();
+		Assert.Equal(3, Regex.Matches(Log.ToString(), "Rewarded Video Complete").Count);
 	}
 
 	[Fact]
