@@ -25,14 +25,14 @@ public class PauseMenuController : IMenuController
 	public void Resume()
 	{
 		Time.timeScale = 1f;
-        base.Invoke("ResumeWait", 0.2f);
+        Invoke("ResumeWait", 0.2f);
 
     }
 
 	public void Home()
 	{
 		Time.timeScale = 1f;
-		Singleton<MenuManager>.Instance.LoadScene(0);
+		MenuManager.Instance.LoadScene(0);
 	}
 
 	public void Restart()
