@@ -60,7 +60,7 @@ public class FreeTimeController : IMenuController
 		gameObject.SetActive(false);
 		
 		SwitchNextMenu(levelfailController);
-        FindObjectOfType<GameMaster>().GetComponent<GameMaster>().currentGameTime =0;
+        FindObjectOfType<GameMaster>().currentGameTime =0;
 		SwitchPreviousMenu();
 
 		
