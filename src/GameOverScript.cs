@@ -75,7 +75,7 @@ public class GameOverScript : MonoBehaviour {
 
 	}
 
-	IEnumerator Load1 (int levelName)
+	IEnumerator Load (int levelIndex)
 	{
 		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.InversedSmall);
 		Handheld.StartActivityIndicator();
@@ -83,7 +83,7 @@ public class GameOverScript : MonoBehaviour {
 		
 		yield return new WaitForSeconds(0.0f);
 		
-		Application.LoadLevel (levelName);
+		Application.LoadLevel (levelIndex);
 
 
 	}
